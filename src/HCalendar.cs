@@ -265,6 +265,10 @@ namespace TalvaDor {
         }
 
         private void CalendarKeyDown(object sender, KeyEventArgs keyEventArgs) {
+            // Arrow keys move from the selected day, so they do nothing until a day is selected.
+            if (SelectedLabel == null) {
+                return;
+            }
             switch (keyEventArgs.KeyCode) {
                 case Keys.Down:
                     DownArrowKeyDown();
@@ -282,8 +286,7 @@ namespace TalvaDor {
         }
 
         private void DownArrowKeyDown() {
-            // Row 5 is the last of the six rows; moving below it does nothing. SelectedLabel must
-            // be set before any arrow key is handled.
+            // Row 5 is the last of the six rows; moving below it does nothing.
             if (SelectedLabel.RowIndex < 5) {
                 SelectedLabel = m_LabelDays[SelectedLabel.RowIndex + 1, SelectedLabel.ColumnIndex];
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -19,6 +20,29 @@ namespace TalvaDor
             this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.DoubleBuffer, true);
             this.DoubleBuffered = true;
             InitializeComponent();
+
+            this.datePickerHeader.buttonLeftArrow.Click += (sender, e) => this.calendar.PreviousMonth();
+            this.datePickerHeader.buttonRightArrow.Click += (sender, e) => this.calendar.NextMonth();
+            this.calendar.OnFirstDayInShownMonthChanged += ShowMonthAndYear;
+            ShowMonthAndYear(this.calendar.FirstDayInShownMonth);
+            this.datePickerFooter.buttonToday.Click += (sender, e) => ShowToday();
+            this.datePickerFooter.buttonTime.Click += (sender, e) => ToggleTimeEditor();
+        }
+
+        private void ShowMonthAndYear(object firstDayInShownMonth)
+        {
+            this.datePickerHeader.labelMonthAndYear.Text = ((DateTime)firstDayInShownMonth).ToString("MMMM yyyy");
+        }
+
+        /// <summary>
+        /// Pages the calendar to today's month and selects today.
+        /// </summary>
+        private void ShowToday()
+        {
+            DateTime today = DateTime.Today;
+            this.calendar.FirstDayInShownMonth = today.AddDays(1 - today.Day);
+            this.calendar.DisplayCurrentMonth();
+            this.calendar.DateTime = today;
         }
 
         private bool IsTimeEditorShown()

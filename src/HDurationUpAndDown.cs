@@ -145,8 +145,9 @@ namespace TalvaDor
 
         protected override void Decrement()
         {
-            // 2.5 becomes 1, and 0.3 becomes -1, which the check below raises to MinimumAmount.
-            Amount = (float) Math.Floor(Amount - 1);
+            // Steps to the next whole number below: 2.5 becomes 2 and 4 becomes 3. A result at or
+            // below MinimumAmount is raised to it.
+            Amount = (float)(Math.Ceiling(Amount) - 1);
 
             if (Amount <= MinimumAmount)
             {
@@ -156,9 +157,15 @@ namespace TalvaDor
 
         public void Initialize(string selectedCell)
         {
-            // Has no catch, so a FormatException reaches the caller. Only Amount is set here; the
-            // parsed unit is ignored.
-            Amount = m_Validator.GetValidatedUserInput(selectedCell).Time;
+            // Has no catch, so a FormatException reaches the caller. The parsed unit replaces the
+            // current one only when both its names exist.
+            Duration duration = m_Validator.GetValidatedUserInput(selectedCell);
+            Amount = duration.Time;
+
+            if (duration.TimeUnit.SingularTimeUnit != null && duration.TimeUnit.PluralTimeUnit != null)
+            {
+                CurrentDurationUnit = duration.TimeUnit;
+            }
         }
 
         #region Component Designer generated code

@@ -2,8 +2,8 @@
  * Base spin box made of a text box and two arrow buttons. Subclasses supply parsing
  * (textBox_Leave), formatting (Display) and stepping (Increment, Decrement) around the shared
  * Amount and range. Pressing a button steps once, redisplays and selects the text, and starts a
- * 100 ms timer that keeps stepping while the button is held. Releasing or leaving the button stops
- * the timer and raises ValueChanged. SetComponentsSizes places the text box on the left and the
+ * 100 ms timer that keeps stepping while the button is held. Releasing the button, or leaving it while
+ * held, stops the timer and raises ValueChanged. SetComponentsSizes places the text box on the left and the
  * two buttons stacked on the right whenever the size changes.
  */
 using System;
@@ -38,9 +38,8 @@ namespace TalvaDor
         private int m_SelectionLength;
 
         /// <summary>
-        /// A public delegate field rather than an event. It is raised on every mouse-up on a button
-        /// and on every mouse-leave from a button, even without a press, so a click followed by
-        /// moving away raises it twice.
+        /// A public delegate field rather than an event. It is raised on every mouse-up on a button,
+        /// and on a mouse-leave from a button only when the leave ends a press that is still held.
         /// </summary>
         public Action<object, EventArgs> ValueChanged;
 
@@ -80,15 +79,17 @@ namespace TalvaDor
 
         private void buttonUp_MouseLeave(object sender, EventArgs e)
         {
+            bool isPressed = m_TimerUp.Enabled;
             StopTimerUp();
-            if(ValueChanged != null)
+            if(isPressed && ValueChanged != null)
                 ValueChanged(this, new EventArgs());
         }
 
         private void buttonDown_MouseLeave(object sender, EventArgs e)
         {
+            bool isPressed = m_TimerDown.Enabled;
             StopTimerDown();
-            if(ValueChanged != null)
+            if(isPressed && ValueChanged != null)
                 ValueChanged(this, new EventArgs());
         }
 

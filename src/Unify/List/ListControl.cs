@@ -19,8 +19,14 @@ namespace TalvaDor.Unify.List
             get { return m_DataSource; } 
             set
             {
-                // The previous source keeps its subscriptions to this control, so its events still
-                // reach these handlers.
+                // The previous source is unsubscribed, so its events no longer reach this list.
+                if (m_DataSource != null)
+                {
+                    m_DataSource.OnDataChanged -= DataSource_OnDataChanged;
+                    m_DataSource.OnStateChanged -= DataSource_OnStateChanged;
+                    m_DataSource.OnError -= DataSource_OnError;
+                }
+
                 this.m_DataSource = value;
 
                 if (m_DataSource != null)

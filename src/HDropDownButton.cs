@@ -23,8 +23,8 @@ namespace TalvaDor
             {
                 if (_isHovered)
                 {
-                    e.Graphics.DrawLine(HUtils.ButtonHoverBorderPen, new Point(0, 0), new Point(0, this.ClientRectangle.Height));
                     HUtils.PaintDropDownButton(this.ClientRectangle, e.Graphics, HUtils.ArrowHoverPen, HUtils.ButtonHoverBackroundBrush);
+                    e.Graphics.DrawLine(HUtils.ButtonHoverBorderPen, new Point(0, 0), new Point(0, this.ClientRectangle.Height));
                 }
                 else
                 {

@@ -61,10 +61,11 @@ namespace TalvaDor.Unify
                 }
                 else
                 {
-                    base.Size = value;
-                    // InitializeComponent's Size assignment goes through here, so the expanded
-                    // height starts at 333, not 300.
+                    // Remembered before the resize, whose layout pulls the height back to the
+                    // expanded height. InitializeComponent's Size assignment goes through here, so
+                    // the expanded height starts at 333, not 300.
                     m_ExpandedHeight = value.Height;
+                    base.Size = value;
                 }
             }
         }

@@ -134,10 +134,11 @@ namespace TalvaDor
             // arrow and frame.
             if (isHovered)
             {
-                // Separator at the left edge of the button, from y = 1 down to Height - 2.
+                PaintDropDownButton(rectDropDown, g, ArrowHoverPen, ButtonHoverBackroundBrush);
+                // Separator at the left edge of the button, from y = 1 down to Height - 2, drawn
+                // after the fill so that it shows.
                 g.DrawLine(HUtils.ButtonHoverBorderPen, new Point(rectDropDown.X, 1),
                     new Point(rectDropDown.X, rectDropDown.Height));
-                PaintDropDownButton(rectDropDown, g, ArrowHoverPen, ButtonHoverBackroundBrush);
 
                 g.DrawRectangle(ButtonHoverBorderPen, 0, 0, Width - 1, Height - 1);
 

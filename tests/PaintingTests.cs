@@ -186,12 +186,15 @@ namespace TalvaDor.Tests
                 panel.Tag = "hovered";
                 Bitmap hovered = Draw(panel);
                 Assert.Equal(HUtils.ButtonHoverBackroundColor.ToArgb(), Rgb(hovered, 110, 4));
+                Assert.Equal(HUtils.ButtonHoverBorderColor.ToArgb(), Rgb(hovered, 102, 10));
+                Assert.NotEqual(HUtils.ButtonHoverBorderColor.ToArgb(), Rgb(enabled, 102, 10));
                 Assert.True(hovered.GetPixel(50, 0).B > hovered.GetPixel(50, 0).R + 50);
 
                 panel.Tag = null;
                 panel.Enabled = false;
                 Bitmap disabled = Draw(panel);
                 Assert.Equal(Rectangle.Empty, Ink(disabled, arrow, 0.6f));
+                Assert.NotEqual(HUtils.ButtonHoverBorderColor.ToArgb(), Rgb(disabled, 102, 10));
                 Assert.True(disabled.GetPixel(50, 0).GetBrightness() > enabled.GetPixel(50, 0).GetBrightness());
             }
         }

@@ -6,6 +6,7 @@
  * value is shown again.
  */
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace TalvaDor
@@ -36,6 +37,16 @@ namespace TalvaDor
                 Amount = value;
                 Display();
             }
+        }
+
+        /// <summary>
+        /// HUpAndDown's children fill the whole control, so the preferred size that AutoSize
+        /// would take from them always exceeds the size and grows it on each layout. The spinner
+        /// keeps the size its container gives it instead.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Size;
         }
 
         protected override void Display()

@@ -30,8 +30,14 @@ namespace TalvaDor.Tests
         {
             using (Show(editor))
             {
-                editor.Hours24 = 11;
-                editor.Minutes = 30;
+                for (int i = 0; i < 3; i++)
+                {
+                    editor.Hours24 = 11;
+                    editor.Minutes = 30;
+                    Pump();
+                }
+                Assert.Equal(new System.Drawing.Rectangle(7, 0, 35, 60), Hours.Bounds);
+                Assert.Equal(new System.Drawing.Rectangle(59, 0, 35, 60), Minutes.Bounds);
                 changes.Clear();
                 Arrow(Hours, "buttonUp");
                 Assert.Equal(12, editor.Hours24);

@@ -33,6 +33,13 @@ namespace Example
             var checkedList = new HCheckedListBox { Location = new Point(10, 130), Size = new Size(150, 60) };
             checkedList.Items.AddRange(new object[] { "Design", "Build", "Test" });
 
+            // A combo-style frame painted by HUtils on a double-buffered panel, hovered under the mouse.
+            var flatFrame = new HPanelDoubleBuffer { BackColor = Color.White, Location = new Point(10, 230), Size = new Size(150, 21) };
+            bool flatFrameHovered = false;
+            flatFrame.Paint += (sender, e) => HUtils.PaintFlatControl(e.Graphics, 17, flatFrame.Width, flatFrame.Height, flatFrame.Enabled, flatFrameHovered, Color.White);
+            flatFrame.MouseEnter += (sender, e) => { flatFrameHovered = true; flatFrame.Invalidate(); };
+            flatFrame.MouseLeave += (sender, e) => { flatFrameHovered = false; flatFrame.Invalidate(); };
+
             var tabs = new HTabControl { Location = new Point(520, 10), Size = new Size(230, 120) };
             tabs.TabPages.Add("General");
             tabs.TabPages.Add("Advanced");
@@ -64,6 +71,7 @@ namespace Example
                 new HRadioButton { Text = "Second choice", Location = new Point(10, 95), Size = new Size(150, 20) },
                 checkedList,
                 new HTextBox { Text = "Text box", Location = new Point(10, 200), Size = new Size(150, 20) },
+                flatFrame,
                 new HDatePickerPopUp { Location = new Point(260, 10) },
                 tabs,
                 collapsiblePanel,

@@ -101,10 +101,11 @@ namespace TalvaDor
         }
 
         public HUpAndDown(System.Drawing.Size size) 
-            : base()
+            : this()
         {
+            // The default constructor has built the children, timers and handlers, so the size is
+            // applied last and kept.
             this.Size = size;
-            InitializeComponent();
             SetComponentsSizes(this.Size);
         }
 

@@ -104,6 +104,54 @@ namespace TalvaDor.Tests
             }
         }
 
+        /// <summary>
+        /// A spin box built through HUpAndDown's size constructor.
+        /// </summary>
+        private class SizedSpin : HUpAndDown
+        {
+            public SizedSpin(System.Drawing.Size size) : base(size)
+            {
+            }
+
+            protected override void textBox_Leave(object sender, EventArgs e)
+            {
+            }
+
+            protected override void Display()
+            {
+                Text = Amount.ToString();
+            }
+
+            protected override void Increment()
+            {
+                Amount++;
+            }
+
+            protected override void Decrement()
+            {
+                Amount--;
+            }
+        }
+
+        [Fact]
+        public void SizeConstructorKeepsTheSizeAndWiresTheArrows()
+        {
+            var spin = new SizedSpin(new System.Drawing.Size(100, 31));
+            int changes = 0;
+            spin.ValueChanged = (sender, e) => changes++;
+            using (Show(spin))
+            {
+                Assert.Equal(new System.Drawing.Size(100, 31), spin.Size);
+                Assert.Equal(new System.Drawing.Rectangle(86, 0, 14, 15), spin.Controls["buttonUp"].Bounds);
+                Assert.Equal(new System.Drawing.Rectangle(86, 16, 14, 15), spin.Controls["buttonDown"].Bounds);
+                Arrow(spin, "buttonUp");
+                Arrow(spin, "buttonUp");
+                Arrow(spin, "buttonDown");
+                Assert.Equal("1", spin.Text);
+                Assert.Equal(3, changes);
+            }
+        }
+
         [Fact]
         public void DurationInitializeKeepsTheParsedUnit()
         {

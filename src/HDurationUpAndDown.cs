@@ -83,6 +83,12 @@ namespace TalvaDor
         /// </summary>
         private void DisplayOnLeave()
         {
+            // As in Display, the text stays as typed while there is no unit to print.
+            if (CurrentDurationUnit == null)
+            {
+                return;
+            }
+
             // Only exactly 1 takes the singular name; 0, 1.5 and 2 all take the plural.
             if (Amount.Equals(1))
             {

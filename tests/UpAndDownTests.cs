@@ -104,6 +104,20 @@ namespace TalvaDor.Tests
             }
         }
 
+        [Fact]
+        public void DurationWithAQuestionMarkAndNoUnitYetIsKeptOnLeave()
+        {
+            var spin = new HDurationUpAndDown(new MPPFile(), "Planner");
+            using (Show(spin))
+            {
+                Type(spin, "3?");
+                Raise(spin, "OnLeave", EventArgs.Empty);
+                Assert.Equal(3, spin.Amount);
+                Assert.Equal("3?", spin.Text);
+                Assert.True(spin.IsValueValid);
+            }
+        }
+
         /// <summary>
         /// A spin box built through HUpAndDown's size constructor.
         /// </summary>

@@ -144,8 +144,12 @@ namespace TalvaDor.Tests
                 source.SetState(DataSourceStates.Loaded);
                 Assert.False(overlay.Visible);
 
+                AbstractRow[] oldRows = Rows();
                 var next = new Source { Count = 3 };
                 list.DataSource = next;
+                // The new source binds only row views it created itself.
+                Assert.Equal(3, next.RowsCreated);
+                Assert.Empty(Rows().Intersect(oldRows));
                 source.Fail("old source failed");
                 Assert.False(overlay.Visible);
                 next.Fail("Could not load");

@@ -41,13 +41,19 @@ namespace TalvaDor.Unify.List
                     DataSource.OnError += DataSource_OnError;
                 }
 
-                // The header belongs to the source that created it, so it is dropped and Fill asks
-                // the new source for one.
+                // The header and the row views belong to the source that created them, so they are
+                // dropped and Fill asks the new source for its own.
                 if (HeaderRow != null)
                 {
                     HeaderRow.Parent?.Controls.Remove(HeaderRow);
                     HeaderRow = null;
                 }
+
+                foreach (Control row in panelItemsContainer.Controls.Cast<Control>().ToArray())
+                {
+                    row.Dispose();
+                }
+                m_FreeRowInstances.Clear();
 
                 RefreshList();
             }

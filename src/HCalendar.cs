@@ -148,7 +148,7 @@ namespace TalvaDor {
 
         /// <summary>
         /// Selecting a grey day from a neighbouring month pages the calendar to that month when
-        /// enabled.
+        /// enabled, and the same day is selected in the new grid.
         /// </summary>
         private void OnOnSelectedLabelChangedChangeMonth(object sender) {
             HLabelWithPosition label = sender as HLabelWithPosition;
@@ -161,6 +161,9 @@ namespace TalvaDor {
                         NextMonth();
                         break;
                 }
+                // The field is written directly, so the date already reported is not reported again.
+                m_SelectedLabel = CalendarPanel.Controls.Cast<HLabelWithPosition>().First(candidate => candidate.DateTime == label.DateTime);
+                m_SelectedLabel.BackColor = HCalendarUtils.SelectedLabelColor;
             }
         }
 
@@ -330,6 +333,8 @@ namespace TalvaDor {
 
         public void DisplayCurrentMonth() {
             CalendarPanel.Controls.Clear();
+            // The selected label was one of the labels just removed.
+            m_SelectedLabel = null;
             int columnIndex = 0;
             int rowIndex = 0;
             int daysIntroducted = 0;

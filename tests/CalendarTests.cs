@@ -54,8 +54,16 @@ namespace TalvaDor.Tests
                 calendar.IsMonthChangedIfCurrentLabelIsInOtherMonth = true;
                 Raise(Days(calendar).Last(), "OnMouseClick", Mouse());
                 Assert.Equal(first, calendar.FirstDayInShownMonth);
-                Raise(Days(calendar).First(d => d.TypeOfMonth == TypeOfMonth.Previous), "OnMouseClick", Mouse());
+                HLabelWithPosition grey = Days(calendar).First(d => d.TypeOfMonth == TypeOfMonth.Previous);
+                Raise(grey, "OnMouseClick", Mouse());
                 Assert.Equal(first.AddMonths(-1), calendar.FirstDayInShownMonth);
+                // The grey day clicked is selected again in its own month's grid, and the keys move from it.
+                DateTime clicked = grey.DateTime;
+                Assert.Contains(calendar.SelectedLabel, Days(calendar));
+                Assert.Equal(clicked, calendar.SelectedLabel.DateTime);
+                Assert.Equal(HCalendarUtils.SelectedLabelColor, calendar.SelectedLabel.BackColor);
+                Raise(calendar, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                Assert.Equal(clicked.AddDays(-7), calendar.DateTime);
             }
         }
 

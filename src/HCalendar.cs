@@ -75,11 +75,15 @@ namespace TalvaDor {
                     }
                 }
                 // Only labels already in the grid can be selected; a date outside the shown 42
-                // days leaves no label selected.
+                // days leaves no label selected, and the change is reported all the same.
                 IEnumerable<HLabelWithPosition> labels = CalendarPanel.Controls.Cast<HLabelWithPosition>().Where(candidate => candidate.DateTime == m_DateTime);
                 foreach (HLabelWithPosition label in labels) {
                     SelectedLabel = label;
                     return;
+                }
+                m_SelectedLabel = null;
+                if (OnDateTimeChanged != null) {
+                    OnDateTimeChanged(m_DateTime);
                 }
             }
         }

@@ -64,6 +64,13 @@ namespace TalvaDor.Tests
                 Assert.Equal(HCalendarUtils.SelectedLabelColor, calendar.SelectedLabel.BackColor);
                 Raise(calendar, "OnKeyDown", new KeyEventArgs(Keys.Up));
                 Assert.Equal(clicked.AddDays(-7), calendar.DateTime);
+
+                // A date outside the shown grid leaves no day selected, and is reported.
+                calendar.DateTime = first.AddYears(1);
+                Assert.Null(calendar.SelectedLabel);
+                Assert.Equal(first.AddYears(1), changes.Last());
+                Raise(calendar, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                Assert.Equal(first.AddYears(1), calendar.DateTime);
             }
         }
 

@@ -47,6 +47,7 @@ namespace TalvaDor
                 return value > MinimumNumberOfHours && value < MaximumNumberOfHours;
             });
 
+            this.m_Hours12 = 1;
             this.hoursNumericUpAndDown.Value = 1;
 
             this.minutesNumericUpAndDown.Validator = new HDatePickerNumericUpAndDown.IsValueValid((value) =>

@@ -38,7 +38,9 @@ namespace TalvaDor {
                 } else {
                     g.DrawRectangle(HUtils.RadioButtonEnabledPen, rect);
                     if (Checked) {
-                        DrawCheck(rect, g, new Pen(Color.Black));
+                        using (var pen = new Pen(Color.Black)) {
+                            DrawCheck(rect, g, pen);
+                        }
                     }
                 }
 

@@ -160,6 +160,7 @@ namespace TalvaDor
             }
 
             br.Dispose();
+            sf.Dispose();
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

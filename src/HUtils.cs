@@ -119,13 +119,19 @@ namespace TalvaDor
 
             if (enabled)
             {
-                PaintDropDownButton(rectDropDown, g, ArrowEnabledPen, new SolidBrush(backgroundColor));
+                using (Brush brush = new SolidBrush(backgroundColor))
+                {
+                    PaintDropDownButton(rectDropDown, g, ArrowEnabledPen, brush);
+                }
                 g.DrawRectangle(ComboBoxEnabledBorderPen, 0, 0, Width - 1, Height - 1);
 
             }
             else
             {
-                PaintDropDownButton(rectDropDown, g, ArrowDisabledPen, new SolidBrush(backgroundColor));
+                using (Brush brush = new SolidBrush(backgroundColor))
+                {
+                    PaintDropDownButton(rectDropDown, g, ArrowDisabledPen, brush);
+                }
 
                 g.DrawRectangle(ButtonDisabledBorderPen, 0, 0, Width - 1, Height - 1);
             }

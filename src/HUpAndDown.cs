@@ -111,6 +111,7 @@ namespace TalvaDor
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             // Lays out the children on every size change. The Size assignment in
             // InitializeComponent also arrives here, which gives the children their first layout.
             SetComponentsSizes(this.Size);
@@ -156,6 +157,7 @@ namespace TalvaDor
 
         protected override void OnForeColorChanged(EventArgs e)
         {
+            base.OnForeColorChanged(e);
             // Only the text box follows ForeColor; the arrows keep their fixed grey.
             textBox.ForeColor = this.ForeColor;
             buttonDown.ForeColor = Color.FromArgb(96, 96, 96);

@@ -47,6 +47,7 @@ namespace TalvaDor
             // because IsValueValid was just reset to true.
             if (IsEscapePressed || AllowText || Text == "")
             {
+                base.OnLeave(e);
                 return;
             }
 
@@ -75,6 +76,9 @@ namespace TalvaDor
                 IsValueValid = false;
                 HMessageBox.Show(error.Message, _appName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
+
+            // Leave subscribers see the parsed Amount and IsValueValid.
+            base.OnLeave(e);
         }
 
         /// <summary>

@@ -153,6 +153,8 @@ namespace TalvaDor
 
         protected override void OnFontChanged(EventArgs e)
         {
+            // The base is not called: with AutoScaleMode.Font it would rescale the control and its
+            // children past the layout of SetComponentsSizes. The text box keeps its own font.
         }
 
         protected override void OnForeColorChanged(EventArgs e)

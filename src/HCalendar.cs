@@ -336,6 +336,10 @@ namespace TalvaDor {
         }
 
         public void DisplayCurrentMonth() {
+            // The old labels are disposed, which also takes them out of the panel.
+            foreach (Control label in CalendarPanel.Controls.Cast<Control>().ToArray()) {
+                label.Dispose();
+            }
             CalendarPanel.Controls.Clear();
             // The selected label was one of the labels just removed.
             m_SelectedLabel = null;

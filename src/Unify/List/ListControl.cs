@@ -46,6 +46,7 @@ namespace TalvaDor.Unify.List
                 if (HeaderRow != null)
                 {
                     HeaderRow.Parent?.Controls.Remove(HeaderRow);
+                    HeaderRow.Dispose();
                     HeaderRow = null;
                 }
 

@@ -336,11 +336,11 @@ namespace TalvaDor {
         }
 
         public void DisplayCurrentMonth() {
-            // The old labels are disposed, which also takes them out of the panel.
-            foreach (Control label in CalendarPanel.Controls.Cast<Control>().ToArray()) {
+            Control[] oldLabels = CalendarPanel.Controls.Cast<Control>().ToArray();
+            CalendarPanel.Controls.Clear();
+            foreach (Control label in oldLabels) {
                 label.Dispose();
             }
-            CalendarPanel.Controls.Clear();
             // The selected label was one of the labels just removed.
             m_SelectedLabel = null;
             int columnIndex = 0;

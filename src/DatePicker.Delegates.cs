@@ -28,22 +28,22 @@ namespace TalvaDor
     }
 
     /// <summary>
-    /// Describing the changed event2 of DatePickerControl
+    /// Describing the changed event of DatePickerControl
     /// </summary>
     public delegate void ChangedEventHandler(object sender);
 
     /// <summary>
-    /// Describing the updating DayCount in month if needed event2 of DatePickerControl
+    /// Describing the updating DayCount in month if needed event of DatePickerControl
     /// </summary>
     public delegate void OnChangeHandler(object sender);
 
     /// <summary>
-    /// Describing the value changed event2 of DatePickerControl
+    /// Describing the value changed event of DatePickerControl
     /// </summary>
     public delegate void ChangeEventHandler(object sender);
 
     /// <summary>
-    /// Describing the KeyDown event2 of NumericDownControl
+    /// Describing the KeyDown event of NumericDownControl
     /// </summary>
     public delegate void KeyDownHandler();
 

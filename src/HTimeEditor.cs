@@ -47,8 +47,8 @@ namespace TalvaDor
                 return value > MinimumNumberOfHours && value < MaximumNumberOfHours;
             });
 
-            this.m_Hours12 = 1;
-            this.hoursNumericUpAndDown.Value = 1;
+            this.m_Hours12 = MinimumHourInAmPmTime;
+            this.hoursNumericUpAndDown.Value = MinimumHourInAmPmTime;
 
             this.minutesNumericUpAndDown.Validator = new HDatePickerNumericUpAndDown.IsValueValid((value) =>
             {
@@ -92,7 +92,7 @@ namespace TalvaDor
             {
                 // Reports 0 for AM and 1 for PM through the same event that otherwise carries
                 // hours or minutes.
-                this.OnTimeChanged(this.switchButtonAm.Value == true ? 0 : 1);
+                this.OnTimeChanged(this.switchButtonAm.Value ? 0 : 1);
             }
         }
 
@@ -103,10 +103,10 @@ namespace TalvaDor
         {
             get
             {
-                if (this.m_Hours12 == 12 && this.switchButtonAm.Value)
+                if (this.m_Hours12 == MaximumHourInAmPmTime && this.switchButtonAm.Value)
                     return this.m_Hours12 - MaximumHourInAmPmTime;
 
-                if (this.m_Hours12 >= 1 && this.m_Hours12 < 12 && !this.switchButtonAm.Value)
+                if (this.m_Hours12 >= MinimumHourInAmPmTime && this.m_Hours12 < MaximumHourInAmPmTime && !this.switchButtonAm.Value)
                     return this.m_Hours12 + MaximumHourInAmPmTime;
 
                 return this.m_Hours12;
@@ -132,8 +132,8 @@ namespace TalvaDor
                 }
                 if (value == 0)
                 {
-                    this.m_Hours12 = 12;
-                    this.hoursNumericUpAndDown.Value = 12;
+                    this.m_Hours12 = MaximumHourInAmPmTime;
+                    this.hoursNumericUpAndDown.Value = MaximumHourInAmPmTime;
                     this.switchButtonAm.Value = true;
                     return;
                 }
@@ -182,7 +182,7 @@ namespace TalvaDor
         private void hoursNumericUpAndDown_OnValueChangedByClick(object sender)
         {
             int hour = (int)sender;
-            if ((hour == 12 && this.m_Hours12 == 11) || (hour == 11 && this.m_Hours12 == 12))
+            if ((hour == MaximumHourInAmPmTime && this.m_Hours12 == 11) || (hour == 11 && this.m_Hours12 == MaximumHourInAmPmTime))
             {
                 // Flipping the switch raises OnTimeChanged with the AM/PM flag before the hours
                 // handler reports the new time.

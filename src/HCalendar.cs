@@ -180,19 +180,19 @@ namespace TalvaDor {
         public void InitializeHeaderDays() {
             DaysOfWeekPanel.Controls.Clear();
             String[] abbreviatedDayNames = CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames;
-            DayOfWeek firstDayOfWeek = FirstDayOfWeek;
+            DayOfWeek dayOfWeek = FirstDayOfWeek;
             // Header names start at FirstDayOfWeek and wrap from Saturday (6) back to Sunday (0).
             for (int i = 0; i < NumberOfDaysInWeek; i++) {
                 var label = new Label {
                     Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
                     TextAlign = ContentAlignment.TopRight,
-                    Text = abbreviatedDayNames[(int)firstDayOfWeek],
+                    Text = abbreviatedDayNames[(int)dayOfWeek],
                     Margin = Padding.Empty,
                 };
                 DaysOfWeekPanel.Controls.Add(label);
-                firstDayOfWeek += 1;
-                if ((int)firstDayOfWeek > 6) {
-                    firstDayOfWeek = DayOfWeek.Sunday;
+                dayOfWeek += 1;
+                if (dayOfWeek > DayOfWeek.Saturday) {
+                    dayOfWeek = DayOfWeek.Sunday;
                 }
             }
         }
@@ -328,10 +328,9 @@ namespace TalvaDor {
         }
 
         public void InitializeDays() {
-            DateTime dateTime = DateTime;
             // The grid is rebuilt around the first of the month; e.g. 2024-05-17 gives
             // FirstDayInShownMonth 2024-05-01.
-            FirstDayInShownMonth = dateTime.AddDays(1 - DateTime.Day);
+            FirstDayInShownMonth = DateTime.AddDays(1 - DateTime.Day);
             DisplayCurrentMonth();
         }
 
@@ -346,34 +345,34 @@ namespace TalvaDor {
             int columnIndex = 0;
             int rowIndex = 0;
             int daysIntroducted = 0;
-            DateTime firstDayOfWeek = FirstDayInShownMonth;
+            DateTime day = FirstDayInShownMonth;
             // Leading days from the previous month needed so column 0 is FirstDayOfWeek; the +7
             // keeps it in 0..6. E.g. a month starting on Wednesday (3) with a Monday (1) start
             // gives 2 leading days.
-            int differenceDays = (int)firstDayOfWeek.DayOfWeek - (int)FirstDayOfWeek;
+            int differenceDays = (int)day.DayOfWeek - (int)FirstDayOfWeek;
             if (differenceDays < 0) {
-                differenceDays += 7;
+                differenceDays += NumberOfDaysInWeek;
             }
             daysIntroducted += differenceDays;
-            AddDaysInPreviousMonth(firstDayOfWeek, differenceDays, ref columnIndex, ref rowIndex);
+            AddDaysInPreviousMonth(day, differenceDays, ref columnIndex, ref rowIndex);
 
-            AddDaysInCurrentMonth(ref firstDayOfWeek, ref columnIndex, ref rowIndex, ref daysIntroducted);
+            AddDaysInCurrentMonth(ref day, ref columnIndex, ref rowIndex, ref daysIntroducted);
 
             // The grid always holds 6 x 7 = 42 labels; trailing next-month days fill whatever the
             // previous and current month leave.
             if (daysIntroducted != NumberOfDaysInWeek * NumberOfCalendarRows) {
-                AddDaysInNextMonth(daysIntroducted, firstDayOfWeek, columnIndex, rowIndex);
+                AddDaysInNextMonth(daysIntroducted, day, columnIndex, rowIndex);
             }
         }
 
-        private void AddDaysInNextMonth(int daysIntroducted, DateTime firstDayOfWeek, int columnIndex, int rowIndex) {
+        private void AddDaysInNextMonth(int daysIntroducted, DateTime day, int columnIndex, int rowIndex) {
             for (int count = daysIntroducted; count < NumberOfDaysInWeek * NumberOfCalendarRows; count++) {
-                HLabelWithPosition labelNotCurrentMonth = GetLabelNotCurrentMonth(firstDayOfWeek);
+                HLabelWithPosition labelNotCurrentMonth = GetLabelNotCurrentMonth(day);
                 CalendarPanel.Controls.Add(labelNotCurrentMonth);
                 AddLabeInMatrix(ref columnIndex, ref rowIndex, labelNotCurrentMonth);
-                labelNotCurrentMonth.DateTime = firstDayOfWeek;
+                labelNotCurrentMonth.DateTime = day;
                 labelNotCurrentMonth.TypeOfMonth = TypeOfMonth.Next;
-                firstDayOfWeek = firstDayOfWeek.AddDays(1);
+                day = day.AddDays(1);
             }
         }
 
@@ -391,29 +390,29 @@ namespace TalvaDor {
             columnIndex++;
         }
 
-        private void AddDaysInCurrentMonth(ref DateTime firstDayOfWeek,
+        private void AddDaysInCurrentMonth(ref DateTime day,
                                            ref int columnIndex,
                                            ref int rowIndex,
                                            ref int daysIntroducted) {
-            int currentMonth = firstDayOfWeek.Month;
-            while (firstDayOfWeek.Month == currentMonth) {
-                HLabelWithPosition labelCurrentMonth = GetLabelCurrentMonth(firstDayOfWeek);
+            int currentMonth = day.Month;
+            while (day.Month == currentMonth) {
+                HLabelWithPosition labelCurrentMonth = GetLabelCurrentMonth(day);
                 CalendarPanel.Controls.Add(labelCurrentMonth);
                 AddLabeInMatrix(ref columnIndex, ref rowIndex, labelCurrentMonth);
-                labelCurrentMonth.DateTime = firstDayOfWeek;
+                labelCurrentMonth.DateTime = day;
                 labelCurrentMonth.TypeOfMonth = TypeOfMonth.Current;
                 // Selection during a rebuild only happens when IsDateTimeSet is true, and only for
                 // a day of the shown month.
-                if (IsDateTimeSet && DateTime == firstDayOfWeek) {
+                if (IsDateTimeSet && DateTime == day) {
                     SelectedLabel = labelCurrentMonth;
                 }
-                firstDayOfWeek = firstDayOfWeek.AddDays(1);
+                day = day.AddDays(1);
                 daysIntroducted++;
             }
         }
 
-        private void AddDaysInPreviousMonth(DateTime firstDayOfWeek, int differenceDays, ref int columnIndex, ref int rowIndex) {
-            DateTime dateTime = firstDayOfWeek.AddDays(-differenceDays);
+        private void AddDaysInPreviousMonth(DateTime firstDayOfMonth, int differenceDays, ref int columnIndex, ref int rowIndex) {
+            DateTime dateTime = firstDayOfMonth.AddDays(-differenceDays);
             for (int i = 0; i < differenceDays; i++) {
                 HLabelWithPosition labelNotCurrentMonth = GetLabelNotCurrentMonth(dateTime);
                 CalendarPanel.Controls.Add(labelNotCurrentMonth);

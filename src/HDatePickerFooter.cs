@@ -81,7 +81,7 @@ namespace TalvaDor
             this.buttonTime.Visible = showTimeButton;
             // With the Time button hidden, Today moves from x 30 to x 83, so the single button
             // sits nearer the middle of the row.
-            this.buttonToday.Location = showTimeButton ? new Point(30, 3) : new Point(83, 3); ;
+            this.buttonToday.Location = showTimeButton ? new Point(30, 3) : new Point(83, 3);
         }
     }
 }

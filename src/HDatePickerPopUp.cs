@@ -56,21 +56,15 @@ namespace TalvaDor
         /// </summary>
         public void ToggleTimeEditor()
         {
-            bool onClick = true;
-            bool isVisible = IsTimeEditorShown();
-
-            if (isVisible)
+            if (IsTimeEditorShown())
             {
-                if (isVisible == onClick)
-                {
-                    // Restores the closed layout that InitializeComponent sets up, including the
-                    // zero size of the hidden editor.
-                    this.Size = new Size(242, 206);
-                    this.timeEditor.Size = new Size(0, 0);
-                    this.timeEditor.MaximumSize = new Size(0, 0);
-                    this.timeEditor.Visible = false;
-                    this.datePickerFooter.Location = new Point(-1, 179);
-                }
+                // Restores the closed layout that InitializeComponent sets up, including the
+                // zero size of the hidden editor.
+                this.Size = new Size(242, 206);
+                this.timeEditor.Size = new Size(0, 0);
+                this.timeEditor.MaximumSize = new Size(0, 0);
+                this.timeEditor.Visible = false;
+                this.datePickerFooter.Location = new Point(-1, 179);
             }
             else
             {

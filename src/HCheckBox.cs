@@ -27,7 +27,7 @@ namespace TalvaDor {
 
             int textHeight = (int)g.MeasureString(Text, Font, ClientRectangle.Width).Height;
             // Text starts 3 pixels right of the box.
-            var textRect = new Point(rect.Right + 3, rect.Height - textHeight);
+            var textLocation = new Point(rect.Right + 3, rect.Height - textHeight);
 
             if (Enabled) {
                 if (_isHovered) {
@@ -44,10 +44,10 @@ namespace TalvaDor {
                     }
                 }
 
-                TextRenderer.DrawText(g, Text, Font, textRect, HUtils.RadioButtonEnabledColor);
+                TextRenderer.DrawText(g, Text, Font, textLocation, HUtils.RadioButtonEnabledColor);
             } else {
                 g.DrawRectangle(HUtils.RadioButtonDisabledPen, rect);
-                TextRenderer.DrawText(g, Text, Font, textRect, HUtils.RadioButtonDisabledTextColor);
+                TextRenderer.DrawText(g, Text, Font, textLocation, HUtils.RadioButtonDisabledTextColor);
 
                 if (Checked) {
                     DrawCheck(rect, g, HUtils.RadioButtonDisabledPen);

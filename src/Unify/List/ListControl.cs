@@ -465,9 +465,6 @@ namespace TalvaDor.Unify.List
                 
             }
 
-            ar.Clear();
-            ar = null;
-
             Fill();
         }
 
